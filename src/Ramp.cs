@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Ramp : MonoBehaviour {
+
+	public GameObject bike;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		Vector3 temp=transform.position;
+		// Removes the ramp once it is more than 15 units behind the player along z.
+		if(temp.z-GameObject.FindWithTag("Player").transform.position.z<-15)
+			Destroy(this.gameObject);
+	}
+}
