@@ -802,9 +802,8 @@ public class BikeController : MonoBehaviour
 			&& GetComponent<Animation>().IsPlaying("death") == false && healthBar.death==false
 			&& GetComponent<Animation>().IsPlaying("kick") == false && GetComponent<Animation>().IsPlaying("punch") == false)
 		{
-			// The && binds tighter than ||, so an otherBike hit counts even while movement is
-			// stopped. Only otherHeavy is checked against stopMovement.
-			if(col.gameObject.tag == "otherBike" || col.gameObject.tag == "otherHeavy" && stopMovement == false)
+			// Either rival counts only while the bike is moving.
+			if((col.gameObject.tag == "otherBike" || col.gameObject.tag == "otherHeavy") && stopMovement == false)
 			{
 				//sound
 				audioSource.volume = 1.0f;
@@ -1218,7 +1217,8 @@ public class BikeController : MonoBehaviour
 	//Escape...
 	public void OnClickPause()
 	{
-		// Only tilt is disabled here. The Escape path in Update disables swipe as well.
+		// Both controls are disabled, as on the Escape path in Update.
+		GetComponent<Swipe>().enabled = false;
 		GetComponent<Tilt>().enabled = false;
 		audioSource.clip = buttonClick;
 		audioSource.PlayOneShot (buttonClick, 1.0f);

@@ -39,14 +39,13 @@ public class camOnBikesMAInMAnu : MonoBehaviour {
 		} else if(BikeController.TiltCon){
 			SwipeOnBut.SetActive(false);
 			tiltOnBut.SetActive(true);
+		} else {
+			// Neither control chosen yet: tilt is the default.
+			SwipeOnBut.SetActive (false);
+			tiltOnBut.SetActive (true);
+			BikeController.SwipeCon = false;
+			BikeController.TiltCon = true;
 		}
-
-		// These four lines run after the branch above and always force tilt control, so a saved
-		// swipe choice is reset on every visit here.
-		SwipeOnBut.SetActive (false);
-		tiltOnBut.SetActive (true);
-		BikeController.SwipeCon = false;
-		BikeController.TiltCon = true;
 		Time.timeScale = 1;
 	}
 	

@@ -69,4 +69,24 @@ public class MainMenuTests : Scene
 		menu.OnClickYes();
 		Assert.True(EngineHost.QuitCalled);
 	}
+
+	[Fact]
+	public void OpeningTheMenuKeepsTheSwipeChoiceAndDefaultsToTilt()
+	{
+		BikeController.SwipeCon = true;
+		menu.gameObject.SetActive(true);
+		EngineHost.Frame();
+		Assert.True(BikeController.SwipeCon && !BikeController.TiltCon);
+		Assert.True(menu.SwipeOnBut.activeSelf && !menu.tiltOnBut.activeSelf);
+
+		BikeController.SwipeCon = false;
+		Object.Destroy(menu.gameObject);
+		EngineHost.Frame();
+		camOnBikesMAInMAnu fresh = Off<camOnBikesMAInMAnu>("Menu");
+		fresh.SwipeOnBut = menu.SwipeOnBut;
+		fresh.tiltOnBut = menu.tiltOnBut;
+		fresh.gameObject.SetActive(true);
+		EngineHost.Frame();
+		Assert.True(BikeController.TiltCon && !BikeController.SwipeCon);
+	}
 }
