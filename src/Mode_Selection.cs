@@ -47,8 +47,7 @@ public class Mode_Selection : MonoBehaviour {
 
 		audioSource.clip = buttonClick;
 		audioSource.PlayOneShot (buttonClick, 1F);
-		// Scene names here start lowercase, unlike the "Level Endless" name used by the level
-		// menu.
+		// The level menu's scene name starts lowercase: "level Selection".
 		Application.LoadLevel ("level Selection");
 		
 	}
@@ -57,7 +56,7 @@ public class Mode_Selection : MonoBehaviour {
 
 		audioSource.clip = buttonClick;
 		audioSource.PlayOneShot (buttonClick, 1F);
-		Application.LoadLevel ("level Endless");
+		Application.LoadLevel ("Level Endless");
 		
 	}
 

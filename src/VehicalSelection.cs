@@ -40,8 +40,8 @@ public class VehicalSelection : MonoBehaviour {
 	public GameObject b10Sep;
 
 	/// <summary>
-	/// Static so the choice survives Application.LoadLevel into the "Mode Selection" scene. Nothing
-	/// here clears them, so an earlier choice stays true.
+	/// Static so the choice survives Application.LoadLevel into the "Mode Selection" scene.
+	/// OnClickSelect clears them before recording the new choice.
 	/// </summary>
 	public static bool BMat1;
 	public static bool BMat2;
@@ -358,6 +358,7 @@ public class VehicalSelection : MonoBehaviour {
 	public void OnClickSelect(){
 		audioSource.clip = buttonClick;
 		audioSource.PlayOneShot (buttonClick, 1f);
+		BMat1 = BMat2 = BMat3 = BMat4 = BMat5 = BMat6 = BMat7 = BMat8 = BMat9 = BMat10 = false;
 		if (b1.activeInHierarchy) {
 			BMat1 = true;
 			Application.LoadLevel ("Mode Selection");
