@@ -207,18 +207,16 @@ public class Envoiment : MonoBehaviour {
 			Instantiate (Bike5Prefab, new Vector3 (coinsPos [pos], 3.228f, bike.transform.position.z + 165f), heavyBikeRotation);
 		}
 		//bike6 position calculations
-		if (bike6Checker == null && GameObject.Find("enemyH3s(Clone)")==null) {
+		if (bike6Checker == null && GameObject.Find("enemyH3(Clone)")==null) {
 			pos = Random.Range(0, coinsPos.Length);
 			Instantiate (Bike6Prefab, new Vector3 (coinsPos [pos], 3.228f, bike.transform.position.z + 145f), heavyBikeRotation);
 		}
     	
-			// pos2 is drawn but the ramp position below reads pos, the lane left by the last
-			// vehicle draw above.
 			pos2 = Random.Range(0, rampPos.Length);
 	
 			// rampPos holds offsets separate from coinsPos, so ramps sit at their own x positions
 			// rather than on the coin lanes.
-			Instantiate (Ramp1Prefab, new Vector3 (rampPos [pos], 3.52f, bike.transform.position.z + 90f), rampRotation);
+			Instantiate (Ramp1Prefab, new Vector3 (rampPos [pos2], 3.52f, bike.transform.position.z + 90f), rampRotation);
 		
        //MiniCar0 position calculations
 		
@@ -348,7 +346,7 @@ public class Envoiment : MonoBehaviour {
 	
 			// The ramp from this section is placed 165 units ahead, farther than the 90 units used
 			// in Patch1, and slightly higher at 3.56.
-			Instantiate (Ramp3Prefab, new Vector3 (rampPos [pos], 3.56f, bike.transform.position.z + 165f), rampRotation);
+			Instantiate (Ramp3Prefab, new Vector3 (rampPos [pos2], 3.56f, bike.transform.position.z + 165f), rampRotation);
 		
         //MiniCar0 position calculations
         if (GameObject.Find("MCar1") == null && GameObject.Find("MCar1(Clone)") == null)

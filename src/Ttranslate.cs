@@ -8,7 +8,7 @@ public class Ttranslate : MonoBehaviour {
 
 	public BikeController BikeController;
 	private GameObject bike;
-	public float alpha,carSpeed=10f;
+	public float alpha,carSpeed=0.1f;
 	
 	private Vector3 temp1,temp2,temp3;
 	
@@ -35,8 +35,8 @@ public class Ttranslate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// Lerp by 18*deltaTime toward z+2*carSpeed; at 60 fps that is about 0.3*20 = 6 units per
-		// frame at the default speed of 10.
+		// Lerp by 18*deltaTime toward z+2*carSpeed; at 60 fps that is about 0.3*0.2 = 0.06 units
+		// per frame at the default speed of 0.1.
 		transform.position=new Vector3(transform.position.x,transform.position.y,Mathf.Lerp(transform.position.z,transform.position.z+carSpeed*2,Time.deltaTime*18f));
 
 		audioSource.volume=0.5f;
