@@ -40,7 +40,7 @@ public class CoinScript : MonoBehaviour
 	public Transform booster;
 	public Transform FuelRefiiler;
 	/// <summary>
-	/// Flipped on every lane-1 row, but no boost is spawned from it in this class.
+	/// Flipped on every lane-1 row, so a booster spawns on every second lane-1 row.
 	/// </summary>
 	public static bool boostCheck;
 	/// <summary>
@@ -110,6 +110,7 @@ public class CoinScript : MonoBehaviour
 				if(boostCheck)
 				{
 					boostCheck=false;
+					BoostFunc();
 				}
 				else
 				{
@@ -210,7 +211,7 @@ public class CoinScript : MonoBehaviour
     }
 
 	/// <summary>
-	/// Same pattern as the shield but 350-370 units ahead; not called from this class.
+	/// Same pattern as the shield but 350-370 units ahead.
 	/// </summary>
 	void BoostFunc()
 	{

@@ -147,6 +147,8 @@ public class HarleyVRodDef : MonoBehaviour
 		{
 			PlaySound.instance.laser_impact_sound();
 			Destroy(other.gameObject);
+			shieldPar.SetActive(true);
+			CollisionFalseScript.boostCheck = true;
 			// After 10 seconds this resets timeScale to 1 and hides the shield effect.
 			Invoke("BoostCancelFunc",10f);
 		}
