@@ -156,28 +156,25 @@ public class WorldTests : Scene
 		BikeController.booster = false;
 	}
 
+	static GameObject Behind<T>(string tag, float z) where T : MonoBehaviour, new()
+	{
+		GameObject go = Thing(tag, new Vector3(0, 0, z)).gameObject;
+		go.AddComponent<T>();
+		return go;
+	}
+
 	[Fact]
 	public void ObjectsBehindThePlayerAreRemoved()
 	{
 		var r = new Ride("Level 1");
 		r.Start();
 		r.bike.transform.position = new Vector3(0, 3.228f, 200);
-		GameObject car = Thing("Respawn", new Vector3(0, 0, 184)).gameObject;
-		car.AddComponent<CarsDestroy>();
-		GameObject near = Thing("Respawn", new Vector3(0, 0, 186)).gameObject;
-		near.AddComponent<CarsDestroy>();
-		GameObject rushNear = Obj("rush");
-		rushNear.transform.position = new Vector3(0, 0, 91);
-		rushNear.AddComponent<DestroyIRush>();
-		GameObject rushFar = Obj("rush");
-		rushFar.transform.position = new Vector3(0, 0, 89);
-		rushFar.AddComponent<DestroyIRush>();
-		GameObject ramp = Obj("ramp");
-		ramp.transform.position = new Vector3(0, 0, 184);
-		ramp.AddComponent<Ramp>();
-		GameObject coin = Obj("coin");
-		coin.transform.position = new Vector3(0, 0, 184);
-		coin.AddComponent<Coins>();
+		GameObject car = Behind<CarsDestroy>("Respawn", 184);
+		GameObject near = Behind<CarsDestroy>("Respawn", 186);
+		GameObject rushNear = Behind<DestroyIRush>("Untagged", 91);
+		GameObject rushFar = Behind<DestroyIRush>("Untagged", 89);
+		GameObject ramp = Behind<Ramp>("Ramp", 184);
+		GameObject coin = Behind<Coins>("Untagged", 184);
 		OtherBikeC rival = RideTests.Rival();
 		rival.transform.position = new Vector3(0, 0, 184);
 		GameObject powerUp = Thing("PowerUp", new Vector3(0, 0, 184)).gameObject;

@@ -32,7 +32,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
 	}
 
 	public static class Physics
@@ -70,7 +69,6 @@ namespace UnityEngine
 					{
 						nearest = entry;
 						hitInfo.collider = box;
-						hitInfo.distance = entry;
 					}
 				}
 			}
