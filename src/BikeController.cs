@@ -350,6 +350,8 @@ public class BikeController : MonoBehaviour
 				}
 				//save the stars.
 				PlayerPrefs.SetInt ("level1Stars", starInt);
+				PlayerPrefs.SetInt ("Coin Score", Coins.coinCounter);
+				PlayerPrefs.SetInt ("Diamond Score", DiamontCounter);
 				PlayerPrefs.Save ();
 			}
 
@@ -400,6 +402,8 @@ public class BikeController : MonoBehaviour
 				}
 				//stars...
 				PlayerPrefs.SetInt ("level2Stars", starInt);
+				PlayerPrefs.SetInt ("Coin Score", Coins.coinCounter);
+				PlayerPrefs.SetInt ("Diamond Score", DiamontCounter);
 				PlayerPrefs.Save ();
 			}
 
@@ -448,6 +452,8 @@ public class BikeController : MonoBehaviour
 				}
 				//stars...
 				PlayerPrefs.SetInt ("level3Stars", starInt);
+				PlayerPrefs.SetInt ("Coin Score", Coins.coinCounter);
+				PlayerPrefs.SetInt ("Diamond Score", DiamontCounter);
 				PlayerPrefs.Save ();
 			}
 
@@ -498,6 +504,8 @@ public class BikeController : MonoBehaviour
 				}
 				//stars...
 				PlayerPrefs.SetInt ("level4Stars", starInt);
+				PlayerPrefs.SetInt ("Coin Score", Coins.coinCounter);
+				PlayerPrefs.SetInt ("Diamond Score", DiamontCounter);
 				PlayerPrefs.Save ();
 			}
 
@@ -545,6 +553,8 @@ public class BikeController : MonoBehaviour
 				}
 				//stars...
 				PlayerPrefs.SetInt ("level5Stars", starInt);
+				PlayerPrefs.SetInt ("Coin Score", Coins.coinCounter);
+				PlayerPrefs.SetInt ("Diamond Score", DiamontCounter);
 				PlayerPrefs.Save ();
 			}
 
@@ -592,6 +602,8 @@ public class BikeController : MonoBehaviour
 				}
 				//stars...
 				PlayerPrefs.SetInt ("level6Stars", starInt);
+				PlayerPrefs.SetInt ("Coin Score", Coins.coinCounter);
+				PlayerPrefs.SetInt ("Diamond Score", DiamontCounter);
 				PlayerPrefs.Save ();
 			}
 		}
@@ -625,10 +637,11 @@ public class BikeController : MonoBehaviour
 		{
 			if(booster == true)
 			{
-				// While the booster flag holds, a new NormalSpeed call is scheduled every frame.
-				// The first one to fire ends the boost, about five scaled seconds after pickup.
+				// One NormalSpeed call is scheduled while none is pending; it ends the boost about
+				// five scaled seconds after pickup.
 				Time.timeScale = 1.5f;
-				Invoke("NormalSpeed",5);
+				if(!IsInvoking("NormalSpeed"))
+					Invoke("NormalSpeed",5);
 
 			}
 			else

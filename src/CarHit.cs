@@ -33,14 +33,6 @@ public class CarHit : MonoBehaviour {
 	void OnTriggerEnter(Collider col){
 
 
-		// Checked before this hit is counted, so the mission flag is set on the next trigger after
-		// both counters reach 3.
-		if(BikeController.carHitcounter >= 3 && BikeController.BikeHitCounter >= 3)
-		{
-			bike.mission = true;
-		}
-
-
 		if(col.gameObject.tag == "Respawn"){
 
 			// Car type is identified by the name of its body child; only the first matching name
@@ -219,7 +211,12 @@ public class CarHit : MonoBehaviour {
 			audioSource.PlayOneShot(kickSound, 1f);
 		}
 
-	
+		// Checked after this hit is counted, so the hit that brings both counters to 3 sets the
+		// mission flag.
+		if(BikeController.carHitcounter >= 3 && BikeController.BikeHitCounter >= 3)
+		{
+			bike.mission = true;
+		}
 
 	}
 

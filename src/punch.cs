@@ -30,11 +30,6 @@ public class Punch : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col)
 	{
-		// The mission check runs before this hit is counted, so the hit that reaches three only
-		// sets the mission on the next trigger entry.
-		if ((BikeController.carHitcounter>=3)&&(BikeController.BikeHitCounter>=3))
-			bike.mission=true;
-
 		if (col.gameObject.tag=="Respawn")
 		{	
             // Each car model is told apart by its body child's name, and that name picks the hit
@@ -171,6 +166,10 @@ public class Punch : MonoBehaviour {
 			audioSource.clip=punchSound;
 			audioSource.PlayOneShot(punchSound,1f);
 		}
+
+		// The mission check runs after this hit is counted, so the hit that reaches three sets it.
+		if ((BikeController.carHitcounter>=3)&&(BikeController.BikeHitCounter>=3))
+			bike.mission=true;
 	}
 
 	/// <summary>

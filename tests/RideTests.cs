@@ -85,6 +85,10 @@ public class RideTests
 		Assert.Equal(1.5f, Time.timeScale);
 		EngineHost.Seconds(0.5f);
 		Assert.Equal(1f, Time.timeScale);
+		EngineHost.Seconds(1f);
+		Hit(r, "Booster");
+		EngineHost.Seconds(3f);
+		Assert.Equal(1.5f, Time.timeScale);
 	}
 
 	[Fact]
@@ -303,9 +307,14 @@ public class RideTests
 		EngineHost.Frame();
 		Assert.True(rival.anim.IsPlaying("death"));
 
-		BikeController.carHitcounter = 3;
+		BikeController.carHitcounter = 2;
 		BikeController.BikeHitCounter = 3;
-		Scene.Trigger(r.punch, Scene.Thing("Untagged"));
+		Scene.Trigger(r.kick, Car("car_body").GetComponent<Collider>());
+		Assert.True(r.bike.mission);
+		r.bike.mission = false;
+		BikeController.carHitcounter = 3;
+		BikeController.BikeHitCounter = 2;
+		Scene.Trigger(r.punch, Rival().GetComponent<Collider>());
 		EngineHost.Frame();
 		Assert.True(r.bike.MissionComplete.activeSelf);
 	}
@@ -331,6 +340,8 @@ public class RideTests
 		Assert.Equal(saved, PlayerPrefs.GetInt("level" + level.Substring(6) + "Stars"));
 		Assert.Equal(coins, Coins.coinCounter);
 		Assert.Equal(1, BikeController.DiamontCounter);
+		Assert.Equal(coins, PlayerPrefs.GetInt("Coin Score"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Diamond Score"));
 		Assert.True(new[] { null, r.bike.Star3, r.bike.Star2, r.bike.Star1 }[saved].activeSelf);
 	}
 

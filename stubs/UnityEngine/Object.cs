@@ -282,6 +282,12 @@ namespace UnityEngine
 			EngineHost.invokes.RemoveAll(i => i.cancelled);
 		}
 
+		/// <summary>Whether a call of the named method is still pending.</summary>
+		public bool IsInvoking(string methodName)
+		{
+			return EngineHost.invokes.Exists(i => i.target == this && i.method == methodName && !i.cancelled);
+		}
+
 		public static void print(object message)
 		{
 			Console.WriteLine(message);
