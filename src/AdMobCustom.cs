@@ -32,7 +32,7 @@ public class AdMobCustom : MonoBehaviour
 
     public void LoadAdmobIntertitialAd()
     {
-        // Once a load has started, later calls return here without creating another ad.
+        // While a load is running, later calls return here without creating another ad.
         if (admobInterstitialLoading)
         {
             return;
@@ -48,6 +48,7 @@ public class AdMobCustom : MonoBehaviour
 
         admobInterstitial.OnAdLoaded += (sender, args) =>
         {
+            admobInterstitialLoading = false;
             // A show requested before loading finished is served now and the ad stays marked not
             // loaded; otherwise it waits for ShowInterstitial.
             if (showAdmobInterstitial)

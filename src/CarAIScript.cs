@@ -259,8 +259,8 @@ public class CarAIScript : MonoBehaviour {
                 }
             }
             // Runs after any forward hit, Hurdle or not, and also after the Hurdle branch when
-            // that left clearWay true, so a car may re-decide in the same frame.
-            if (Mathf.Round(transform.position.x) == Mathf.Round(roadPositionX[1])) {
+            // that left clearWay true; a lane change started above is not re-decided.
+            if (clearWay && Mathf.Round(transform.position.x) == Mathf.Round(roadPositionX[1])) {
                 int randGeneratedCarAi = UnityEngine.Random.Range(0, 10);
                 //CarAI on the Middle Road
                 if (randGeneratedCarAi % 2 == 0) {
@@ -354,7 +354,7 @@ public class CarAIScript : MonoBehaviour {
                     }
                 }
             }
-            else if (Mathf.Round(transform.position.x) == Mathf.Round(roadPositionX[0])) {
+            else if (clearWay && Mathf.Round(transform.position.x) == Mathf.Round(roadPositionX[0])) {
                 //CarAI on the Left Road
                 Vector3 right = transform.TransformDirection(Vector3.right);
                 if (Physics.Raycast(transform.position, right, 1f)) {
@@ -379,7 +379,7 @@ public class CarAIScript : MonoBehaviour {
                     Invoke("stopIndicators", 2f);
                 }
             }
-            else if (Mathf.Round(transform.position.x) == Mathf.Round(roadPositionX[2])) {
+            else if (clearWay && Mathf.Round(transform.position.x) == Mathf.Round(roadPositionX[2])) {
                 //CarAI on the Right Road
                 Vector3 left = transform.TransformDirection(Vector3.left);
                 if (Physics.Raycast(transform.position, left, out hit, 1f)) {

@@ -63,12 +63,12 @@ public class GamePlayUIScript : MonoBehaviour
 	}
 	public void MenuFunc()
 	{
-		PlaySound.instance.PlayButtonSound();
+		ResumeFunc();
 		Application.LoadLevel ("MainMenu2");
 	}
 	public void RestartFunc()
 	{
-		PlaySound.instance.PlayButtonSound();
+		ResumeFunc();
 		Application.LoadLevel ("BikeRacing");
 	}
 	/// <summary>

@@ -42,8 +42,10 @@ public class HarleyVRodDef : MonoBehaviour
 	    healthBoxCheck = false;
 		TrafficHitCheck = false;
 		otherdia.SetActive (true);
-		// Cleared in Awake so no shield carries over from an earlier run before any Start runs.
+		// Cleared in Awake so no shield or booster carries over from an earlier run before any
+		// Start runs.
 		CollisionFalseScript.shieldCheck = false;
+		CollisionFalseScript.boostCheck = false;
 	}
 	void Start ()
 	{

@@ -113,6 +113,12 @@ public class RiderTests : Scene
 		EngineHost.Seconds(10f);
 		Assert.True(car.enabled);
 		Assert.False(CollisionFalseScript.boostCheck);
+
+		Trigger(rider, Thing("booster"));
+		Application.LoadLevel("BikeRacing");
+		EngineHost.Frame();
+		Rider();
+		Assert.False(CollisionFalseScript.boostCheck);
 	}
 
 	[Fact]
@@ -295,12 +301,19 @@ public class RiderTests : Scene
 		EngineHost.Frame();
 		Assert.False(menu.pause.activeSelf);
 		Assert.Equal(1f, AudioListener.volume);
+		MyAudioSettings.background = 1;
+		menu.PauseFunc();
 		menu.RestartFunc();
 		EngineHost.Frame();
 		Assert.Equal("BikeRacing", Application.loadedLevelName);
-		PauseMenu().MenuFunc();
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(1f, AudioListener.volume);
+		menu = PauseMenu();
+		menu.PauseFunc();
+		menu.MenuFunc();
 		EngineHost.Frame();
 		Assert.Equal("MainMenu2", Application.loadedLevelName);
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
@@ -312,6 +325,10 @@ public class RiderTests : Scene
 		Assert.Equal(0, GoogleMobileAds.Api.InterstitialAd.ShownCount);
 		EngineHost.Frame();
 		Assert.Equal(1, GoogleMobileAds.Api.InterstitialAd.ShownCount);
+		ads.LoadAdmobIntertitialAd();
+		EngineHost.Frame();
+		ads.ShowInterstitial();
+		Assert.Equal(2, GoogleMobileAds.Api.InterstitialAd.ShownCount);
 		Application.LoadLevel("MainMenu2");
 		EngineHost.Frame();
 		Assert.True(ads != null);
@@ -341,10 +358,12 @@ public class RiderTests : Scene
 	public void TrafficCarMovesToAFreeLaneBeforeAHurdleSignallingAndIsDroppedBehind()
 	{
 		GameObject player = Obj("FemaleSkaterWithBoardCustom");
-		CarAIScript car = TrafficCar(-2.15f);
+		CarAIScript[] cars = { TrafficCar(-2.15f), TrafficCar(-2.15f), TrafficCar(-2.15f), TrafficCar(-2.15f) };
+		CarAIScript car = cars[0];
 		Thing("Hurdle", new Vector3(-2.15f, 0, 30));
 		EngineHost.Frame();
-		Assert.True(car.leftIndigator.activeSelf || car.rightIndigator.activeSelf);
+		foreach (CarAIScript each in cars)
+			Assert.NotEqual(each.leftIndigator.activeSelf, each.rightIndigator.activeSelf);
 		EngineHost.Seconds(3f);
 		Assert.True(car.transform.position.x < -2.5f || car.transform.position.x > -1.8f);
 		Assert.True(car.transform.position.z > 10.05f);
