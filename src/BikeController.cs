@@ -211,7 +211,8 @@ public class BikeController : MonoBehaviour
 			}
 		}
 		//Check collision for run the bike motion
-		if(!GetComponent<Animation> ().IsPlaying ("unstable") && healthBar.death==false)
+		// RunBike waits while the time scale is 0: objective screen, pause and end panels.
+		if(!GetComponent<Animation> ().IsPlaying ("unstable") && healthBar.death==false && Time.timeScale != 0)
 		{
 			RunBike();
 		}
@@ -770,11 +771,11 @@ public class BikeController : MonoBehaviour
 		if(GetComponent<Animation>().IsPlaying("kick") == false && GetComponent<Animation>().IsPlaying("punch") == false
 			&& GetComponent<Animation>().IsPlaying("back_to_bike") == false && GetComponent<Animation>().IsPlaying("death") == false && healthBar.death==false)
 		{
-			//animation false
-			otherAnim = true;
 			//car
 			if(col.gameObject.tag == "Respawn" && stopMovement == false)
 			{
+				//animation false
+				otherAnim = true;
 				GetComponent<Swipe>().enabled = false;
 				GetComponent<Tilt>().enabled = false;
 				//button disable
@@ -1133,6 +1134,25 @@ public class BikeController : MonoBehaviour
 		wheelF.brakeTorque = 0.0f;
 		//health bar fill amount is 1
 		healthBar.CancelInvoke ("LifeButtonOff");
+		healthBar.CancelInvoke ("Off");
+		// A failure the timer already showed is called off, and the timer runs on while time is left.
+		if(Application.loadedLevelName != "Level Endless" && timeRemaining > 0 && !IsInvoking("Timer"))
+		{
+			CancelInvoke ("StopBike");
+			CancelInvoke ("StopBikeSound");
+			InvokeRepeating("Timer",1,1);
+		}
+		// Controls and attack buttons come back as after getting up.
+		if(TiltCon == true)
+		{
+			GetComponent<Tilt>().enabled = true;	
+		}
+		if(SwipeCon == true)
+		{
+			GetComponent<Swipe>().enabled = true;	
+		}
+		kickBut.SetActive (true);
+		punchBut.SetActive (true);
 		image = healthBar.image.GetComponent<Image> ();
 		image.fillAmount = 1;
 		healthBar.death = false;

@@ -53,8 +53,7 @@ public class CamPos : MonoBehaviour {
 		currentHeight = Mathf.Lerp (currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 
 		
-		// Outside the band the camera x is pinned to the edge; x exactly 0.7 or -0.9 matches no
-		// branch and the camera keeps last frame's position.
+		// Outside the band the camera x is pinned to the edge; inside it, edges included, x follows.
 		if(target.position.x > 0.7f){
 			transform.position = target.position;
 			// Camera sits distance units behind the target on world z, e.g. target z 50 and
@@ -65,7 +64,7 @@ public class CamPos : MonoBehaviour {
 			transform.position = target.position;
 			transform.position -= Vector3.forward * distance;
 			transform.position = new Vector3 (-0.9f, currentHeight, transform.position.z);
-		}else if(target.position.x > -0.9f && target.position.x < 0.7f){
+		}else if(target.position.x >= -0.9f && target.position.x <= 0.7f){
 			transform.position = target.position;
 			transform.position -= Vector3.forward * distance;
 			transform.position = new Vector3 (transform.position.x, currentHeight, transform.position.z);

@@ -80,9 +80,9 @@ public class Camera1 : MonoBehaviour {
 			
 			transform.localPosition = new Vector3(Mathf.Lerp(transform.localPosition.x, 0, Time.deltaTime * 2 ), Mathf.Lerp(transform.localPosition.y, 0, Time.deltaTime * 2 ), Mathf.Lerp(transform.localPosition.z, 0, Time.deltaTime * 2 ));
 			transform.localRotation = Quaternion.identity;
-			// This runs every frame RampCam is true, so several RampCamOff calls are queued; the
-			// first to fire clears the flag.
-			Invoke("RampCamOff", 3.0f);
+			// One RampCamOff at a time, 3 seconds after the ramp view began.
+			if(!IsInvoking("RampCamOff"))
+				Invoke("RampCamOff", 3.0f);
 		}
 
 	}

@@ -32,8 +32,9 @@ public class HealthBar : MonoBehaviour {
 
 			image.fillAmount -= 0.25f;
 			
-			// Below 0.25 the next hit will empty the bar, so this flags the final hit.
-			if(image.fillAmount < 0.25f){
+			// Flags the hit that empties the bar (a power-up can leave less than 0.25 that does
+			// not), so the bike leaves the death to this bar.
+			if(image.fillAmount < 0.01f){
 				
 				last_hit = true;
 			}
@@ -96,10 +97,11 @@ public class HealthBar : MonoBehaviour {
 			
 			
 		
-				// check keeps End from being queued every frame; End clears it.
+				// check keeps End from being queued more than once.
 				if (check) {
 
 							Invoke ("End", 0.01f);
+							check = false;
 
 							
 					}

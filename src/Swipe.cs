@@ -73,8 +73,7 @@ public class Swipe : MonoBehaviour {
 							direction = touch.position-fingerStartPos;
 							Vector2 swipeType = Vector2.zero;
 							
-							// Mostly vertical swipes keep swipeType at zero and fall into the left
-							// branch.
+							// Mostly vertical swipes keep swipeType at zero and move neither way.
 							if (Mathf.Abs (direction.x) > Mathf.Abs (direction.y))
 							{
 								swipeType = Vector2.right * Mathf.Sign (direction.x);
@@ -96,7 +95,7 @@ public class Swipe : MonoBehaviour {
 									GetComponent<Animation>().Play("right_to_stright");
 								}
 							}
-							else
+							else if (swipeType.x < 0.0f)
 							{
 								if(transform.position.x>-1.12f){
 									BikeController.otherAnim=true;

@@ -61,6 +61,7 @@ public class RideTests
 	{
 		var r = new Ride("Level 4");
 		r.Start();
+		Hit(r, "Coin");
 		float torque = r.bike.wheelF.motorTorque;
 		EngineHost.HoldKey("left", true);
 		EngineHost.Frame();
@@ -72,6 +73,9 @@ public class RideTests
 		EngineHost.HoldKey("right", true);
 		EngineHost.Frames(40);
 		Assert.InRange(r.X, 1.12f, 1.23f);
+		EngineHost.HoldKey("right", false);
+		EngineHost.Frame();
+		Assert.True(r.bike.anim.IsPlaying("slow_run"));
 
 		r.bike.rb.velocity = new Vector3(0, 0, 12);
 		EngineHost.Frame();
@@ -217,8 +221,9 @@ public class RideTests
 		var r = new Ride("Level 1");
 		PlayerPrefs.SetInt("Diamond Score", 1);
 		r.Start();
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < 3; i++)
 			Hit(r, "otherHeavy");
+		Hit(r, "Respawn");
 		Assert.True(r.bike.LifeButton.activeSelf);
 		Assert.False(r.health.death);
 		EngineHost.Seconds(2f);
@@ -226,9 +231,43 @@ public class RideTests
 		Assert.Equal(1f, r.health.image.fillAmount);
 		Assert.Equal(0, PlayerPrefs.GetInt("Diamond Score"));
 		Assert.False(r.bike.LifeButton.activeSelf);
+		Assert.True(r.tilt.enabled && r.bike.kickBut.activeSelf);
 		EngineHost.Seconds(4f);
 		Assert.False(r.health.death);
 		Assert.False(r.bike.missionFailed.activeSelf);
+
+		// The timer has shown the failure when the diamond is paid at the window's last moment.
+		r = new Ride("Level 1");
+		PlayerPrefs.SetInt("Diamond Score", 1);
+		r.Start();
+		EngineHost.Seconds(0.6f);
+		for (int i = 0; i < 4; i++)
+			Hit(r, "otherHeavy");
+		EngineHost.Seconds(5.45f);
+		Assert.True(r.bike.missionFailed.activeSelf && r.bike.LifeButton.activeSelf);
+		r.bike.OnClickDiamond();
+		int left = BikeController.timeRemaining;
+		EngineHost.Seconds(3f);
+		Assert.False(r.bike.missionFailed.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(left - 3, BikeController.timeRemaining);
+	}
+
+	[Fact]
+	public void AHitThatLeavesAPowerUpsRemainderStillCrashesAndGetsUp()
+	{
+		var r = new Ride("Level 6");
+		r.Start();
+		Hit(r, "otherBike");
+		Hit(r, "otherBike");
+		Hit(r, "PowerUp");
+		Hit(r, "otherBike");
+		Hit(r, "otherBike");
+		Hit(r, "Respawn");
+		Assert.Equal(0.05f, r.health.image.fillAmount, 3);
+		Assert.True(r.bike.anim.IsPlaying("death"));
+		EngineHost.Seconds(16.1f);
+		Assert.False(r.bike.stopMovement);
 	}
 
 	[Fact]
@@ -362,9 +401,17 @@ public class RideTests
 	{
 		var r = new Ride("Level 2");
 		r.Start();
+		Hit(r, "Booster");
+		EngineHost.Frame();
 		EngineHost.PressKey(KeyCode.Escape);
 		EngineHost.Frame();
+		float torque = r.bike.wheelF.motorTorque;
+		EngineHost.HoldKey("left", true);
+		EngineHost.Frames(5);
+		EngineHost.HoldKey("left", false);
 		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(torque, r.bike.wheelF.motorTorque);
+		Assert.Equal(0.02f, r.X, 3);
 		Assert.True(r.bike.PausedBut.activeSelf);
 		Assert.False(r.tilt.enabled || r.swipe.enabled);
 		r.bike.Resume();
@@ -451,6 +498,9 @@ public class RideTests
 		EngineHost.Frame();
 		Assert.Equal(-0.9f, r.campos.transform.position.x, 3);
 		Assert.True(r.campos.transform.position.y > follow.y);
+		r.bike.transform.position = new Vector3(0.7f, 3.228f, 60);
+		EngineHost.Frame();
+		Assert.Equal(50f, r.campos.transform.position.z, 3);
 
 		r.cam.OnClickCam1();
 		Assert.True(r.cam.Cam2.activeSelf && !r.cam.Cam1.activeSelf && !r.cam.Cam3.activeSelf);
