@@ -27,7 +27,7 @@ public class GamePlayUIScript : MonoBehaviour
 				pause.SetActive(false);
 				otherDia.SetActive(true);
 				Time.timeScale=1;
-				if(MyAudioSettings.soundEffects == 1)
+				if(MyAudioSettings.background == 1)
 				{
 					AudioListener.volume = 1f;
 				}

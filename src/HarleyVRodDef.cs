@@ -151,7 +151,8 @@ public class HarleyVRodDef : MonoBehaviour
 			Destroy(other.gameObject);
 			shieldPar.SetActive(true);
 			CollisionFalseScript.boostCheck = true;
-			// After 10 seconds this resets timeScale to 1 and hides the shield effect.
+			// 10 seconds after the latest pickup this resets timeScale to 1 and hides the shield effect.
+			CancelInvoke("BoostCancelFunc");
 			Invoke("BoostCancelFunc",10f);
 		}
         if(other.gameObject.tag == "sheild")
@@ -160,7 +161,8 @@ public class HarleyVRodDef : MonoBehaviour
             Destroy(other.gameObject);
             shieldPar.SetActive(true);
             CollisionFalseScript.shieldCheck = true;
-            // The shield lasts 5 seconds.
+            // The shield lasts 5 seconds from the latest pickup.
+            CancelInvoke("ShieldCencalFunc");
             Invoke("ShieldCencalFunc", 5f);
         }
 		if(other.gameObject.tag == "heathbox")

@@ -300,7 +300,7 @@ public class RiderTests : Scene
 		EngineHost.PressKey(KeyCode.Escape);
 		EngineHost.Frame();
 		Assert.False(menu.pause.activeSelf);
-		Assert.Equal(1f, AudioListener.volume);
+		Assert.Equal(0f, AudioListener.volume);
 		MyAudioSettings.background = 1;
 		menu.PauseFunc();
 		menu.RestartFunc();
