@@ -40,10 +40,11 @@ public class ModelCars : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// Runs every frame, so the engine clip restarts continually rather than playing through.
+		// The engine clip starts once and plays through.
 		audioSource.volume = 0.5f;
 		audioSource.clip = CarPlay;
-		audioSource.Play();
+		if(!audioSource.isPlaying)
+			audioSource.Play();
 		
 		// Lerp toward z + 2·carSpeed at factor deltaTime·18; e.g. at 60 fps that is 0.3, moving
 		// 0.06 per frame for the default 0.1.

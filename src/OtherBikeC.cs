@@ -64,7 +64,7 @@ public class OtherBikeC : MonoBehaviour {
 						
 						// Engine sound only when the AudioSource component is enabled; volume 0.1
 						// keeps rivals quiet.
-						if(GetComponent<AudioSource>().enabled){
+						if(GetComponent<AudioSource>().enabled && !audioSource.isPlaying){
 							
 							
 							
@@ -87,9 +87,9 @@ public class OtherBikeC : MonoBehaviour {
 		
 		
 		
-		// Hit flags stay set for 1 second until StopOtherAnim, so sound and death restart each
-		// frame in that time; dead stays true, stopping forward motion for good.
-		if(otherKickAnim){					//animation
+		// Hit flags stay set for 1 second until StopOtherAnim; sound and death play once, as dead
+		// stays true, stopping forward motion for good.
+		if(otherKickAnim && !dead){					//animation
 			audioSource.volume = 1f;
 			audioSource.clip = deathS;
 			audioSource.Play ();
@@ -103,7 +103,7 @@ public class OtherBikeC : MonoBehaviour {
 			
 		}
 		
-		if(animPunch){						//punch animation
+		if(animPunch && !dead){						//punch animation
 			audioSource.volume = 1f;
 			audioSource.clip = deathS;
 			audioSource.Play ();

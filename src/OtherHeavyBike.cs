@@ -64,7 +64,7 @@ public class OtherHeavyBike : MonoBehaviour {
 
 				
 
-         if(GetComponent<AudioSource>().enabled){
+         if(GetComponent<AudioSource>().enabled && !audioSource.isPlaying){
 			
 			
 
@@ -88,9 +88,8 @@ public class OtherHeavyBike : MonoBehaviour {
 
 
 		
-		// While set, death sound and animation restart every frame until StopOtherAnim clears the
-		// flag a second later.
-		if(HeavyKick){					//animation
+		// Death sound and animation play once; StopOtherAnim clears the flag a second later.
+		if(HeavyKick && !dead){					//animation
 			audioSource.volume = 1f;
 			audioSource.clip = deathS;
 			audioSource.Play ();
@@ -102,7 +101,7 @@ public class OtherHeavyBike : MonoBehaviour {
 						dead = true;
 		}
 		
-		if(HeavyPunch){						//punch animation
+		if(HeavyPunch && !dead){						//punch animation
 			audioSource.volume = 1f;
 			audioSource.clip = deathS;
 			audioSource.Play ();

@@ -42,8 +42,9 @@ public class Ttranslate : MonoBehaviour {
 		audioSource.volume=0.5f;
 
 		audioSource.clip=CarPlay;
-		// Restarting the clip every frame keeps it on its first instant.
-		audioSource.Play();
+		// Started once, the clip plays through.
+		if(!audioSource.isPlaying)
+			audioSource.Play();
 
 		if (BikeController.invisibleRush)
 		{

@@ -101,6 +101,7 @@ public class WorldTests : Scene
 		Assert.InRange(car.transform.position.z, 23f, 24f);
 		Assert.InRange(mini.transform.position.z, 63f, 64f);
 		Assert.True(car.GetComponent<AudioSource>().isPlaying);
+		Assert.True(car.audioSource.played.Count == 1 && mini.audioSource.played.Count == 1);
 
 		Thing("Ramp", new Vector3(0.02f, 3.228f, car.transform.position.z + 6));
 		Thing("Ramp", new Vector3(1.12f, 3.228f, mini.transform.position.z + 6));
@@ -133,6 +134,8 @@ public class WorldTests : Scene
 		EngineHost.Seconds(2f);
 		Assert.Equal(z, heavy.transform.position.z);
 		Assert.False(light.otherKickAnim);
+		// the engine clip once, then the death clip once
+		Assert.True(light.audioSource.played.Count == 2 && heavy.audioSource.played.Count == 2);
 	}
 
 	[Fact]
