@@ -317,76 +317,86 @@ public class VehicalSelection : MonoBehaviour {
 
 	/// <summary>
 	/// Invoke targets; the names must match the strings passed to Invoke exactly, since Invoke
-	/// looks methods up by name.
+	/// looks methods up by name. A bike brought back before its hide fires stays shown.
 	/// </summary>
 	void b1Off(){
-		b1.SetActive (false);
+		if (checker1)
+			b1.SetActive (false);
 	}
 	void b2Off(){
-		b2.SetActive (false);
+		if (checker2)
+			b2.SetActive (false);
 	}
 	void b3Off(){
-		b3.SetActive (false);
+		if (checker3)
+			b3.SetActive (false);
 	}
 	void b4Off(){
-		b4.SetActive (false);
+		if (checker4)
+			b4.SetActive (false);
 	}
 	void b5Off(){
-		b5.SetActive (false);
+		if (checker5)
+			b5.SetActive (false);
 	}
 	void b6Off(){
-		b6.SetActive (false);
+		if (checker6)
+			b6.SetActive (false);
 	}
 	void b7Off(){
-		b7.SetActive (false);
+		if (checker7)
+			b7.SetActive (false);
 	}
 	void b8Off(){
-		b8.SetActive (false);
+		if (checker8)
+			b8.SetActive (false);
 	}
 	void b9Off(){
-		b9.SetActive (false);
+		if (checker9)
+			b9.SetActive (false);
 	}
 	void b10Off(){
-		b10.SetActive (false);
+		if (checker10)
+			b10.SetActive (false);
 	}
 
 
 	/// <summary>
-	/// These are separate ifs, not else-if: during a transition two bikes are active, so both BMat
-	/// flags can be set before the scene loads.
+	/// During a transition two bikes are active; the leaving one (checkerN set) is skipped, so only
+	/// the incoming bike's BMat flag is set.
 	/// </summary>
 	public void OnClickSelect(){
 		audioSource.clip = buttonClick;
 		audioSource.PlayOneShot (buttonClick, 1f);
 		BMat1 = BMat2 = BMat3 = BMat4 = BMat5 = BMat6 = BMat7 = BMat8 = BMat9 = BMat10 = false;
-		if (b1.activeInHierarchy) {
+		if (b1.activeInHierarchy && !checker1) {
 			BMat1 = true;
 			Application.LoadLevel ("Mode Selection");
-		} if (b2.activeInHierarchy) {
+		} if (b2.activeInHierarchy && !checker2) {
 			BMat2 = true;
 			Application.LoadLevel ("Mode Selection");
-		} if (b3.activeInHierarchy) {
+		} if (b3.activeInHierarchy && !checker3) {
 			BMat3 = true;
 			Application.LoadLevel ("Mode Selection");
-		} if (b4.activeInHierarchy) {
+		} if (b4.activeInHierarchy && !checker4) {
 			BMat4 = true;
 			Application.LoadLevel ("Mode Selection");
-		} if (b5.activeInHierarchy) {
+		} if (b5.activeInHierarchy && !checker5) {
 			BMat5 = true;
 			Application.LoadLevel ("Mode Selection");
-		} if (b6.activeInHierarchy) {
+		} if (b6.activeInHierarchy && !checker6) {
 			BMat6 = true;
 			Application.LoadLevel ("Mode Selection");
-		} if (b7.activeInHierarchy) {
+		} if (b7.activeInHierarchy && !checker7) {
 			BMat7 = true;
 			Application.LoadLevel ("Mode Selection");
-		} if (b8.activeInHierarchy) {
+		} if (b8.activeInHierarchy && !checker8) {
 			BMat8 = true;
 			Application.LoadLevel ("Mode Selection");
-		} if (b9.activeInHierarchy) {
+		} if (b9.activeInHierarchy && !checker9) {
 			BMat9 = true;
 			Application.LoadLevel ("Mode Selection");
-		} if (b10.activeInHierarchy) {
+		} if (b10.activeInHierarchy && !checker10) {
 			BMat10 = true;
 			Application.LoadLevel ("Mode Selection");
 		}

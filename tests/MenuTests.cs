@@ -107,13 +107,19 @@ public class MenuTests : Scene
 		garage.OnClickRightArrow();
 		EngineHost.Seconds(1.6f);
 		Assert.True(garage.b1.activeSelf && garage.b1Sep.activeSelf && !garage.b10.activeSelf);
+		garage.OnClickRightArrow();
+		garage.OnClickLeftArrow();
+		EngineHost.Seconds(2f);
+		Assert.True(garage.b1.activeSelf && !garage.b2.activeSelf);
 
+		// Select while b1 still drives off records only the incoming b2.
+		garage.OnClickRightArrow();
 		VehicalSelection.BMat5 = true;
 		garage.OnClickSelect();
 		EngineHost.Frame();
 		Assert.Equal("Mode Selection", Application.loadedLevelName);
-		Assert.True(VehicalSelection.BMat1);
-		Assert.False(VehicalSelection.BMat5);
+		Assert.True(VehicalSelection.BMat2);
+		Assert.False(VehicalSelection.BMat1 || VehicalSelection.BMat5);
 	}
 
 	static void Loads(string scene, string expected, System.Func<Component> build, System.Action<Component> press)
