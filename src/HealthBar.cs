@@ -32,17 +32,14 @@ public class HealthBar : MonoBehaviour {
 
 			image.fillAmount -= 0.25f;
 			
-			// Flags the hit that empties the bar (a power-up can leave less than 0.25 that does
-			// not), so the bike leaves the death to this bar.
-			if(image.fillAmount < 0.01f){
-				
-				last_hit = true;
-			}
-			
 			// Compared against 0.01 rather than 0 so float drift after four 0.25 steps still
 			// counts as empty.
 			if(image.fillAmount < 0.01f){
 				
+				// Flags the hit that empties the bar (a power-up can leave less than 0.25 that
+				// does not), so the bike leaves the death to this bar.
+				last_hit = true;
+
 				// With at least one gem the rider gets a revive window instead of dying at once.
 				if(BikeController.DiamontCounter>=1){
 
