@@ -623,12 +623,8 @@ public class BikeController : MonoBehaviour
 			// override them.
 			if (otherAnim == false) {
 				//shows animation
-				anim
-		[
-					"slow_run"].layer = 0;
-				GetComponent<Animation> ()
-		.
-		Play ("slow_run");
+				anim["slow_run"].layer = 0;
+				GetComponent<Animation> ().Play ("slow_run");
 			}
 		}
 		//speed of the rigidbody
@@ -710,15 +706,9 @@ public class BikeController : MonoBehaviour
 			otherAnim = true;
 			// Layer 1 puts kick and punch above the layer-0 run loop. Crash, stunt and unstable
 			// animations use layer 2.
-			anim
-	[
-				"kick"].layer =1;
-			anim
-	[
-				"kick"].speed = 2.5f;
-			GetComponent<Animation>()
-	.
-	Play("kick");
+			anim["kick"].layer =1;
+			anim["kick"].speed = 2.5f;
+			GetComponent<Animation>().Play("kick");
 			Invoke ("StopOtherAnimations",1);//Stop the kick animation after 1 sec.
 		}
 
@@ -732,15 +722,9 @@ public class BikeController : MonoBehaviour
 		{
 			Punch.transform.GetComponent<Collider>().enabled = true;
 			otherAnim = true;
-			anim
-	[
-				"punch"].layer =1;
-			anim
-	[
-				"punch"].speed = 2.5f;
-			GetComponent<Animation>()
-	.
-	Play("punch");
+			anim["punch"].layer =1;
+			anim["punch"].speed = 2.5f;
+			GetComponent<Animation>().Play("punch");
 			Invoke ("StopOtherAnimations",2);//Stop the animation after 2 sec.
 		}
 
@@ -797,12 +781,8 @@ public class BikeController : MonoBehaviour
 				{
 					//play death animation of the bike.
 
-					anim
-			[
-						"death"].layer =2;
-					GetComponent<Animation>()
-			.
-			Play("death");
+					anim["death"].layer =2;
+					GetComponent<Animation>().Play("death");
 				//stop the animation
 					stopMovement = true;
 					//After some time we have 14 sec to let him stand from the babls.
@@ -831,12 +811,8 @@ public class BikeController : MonoBehaviour
 				//if it is the last bike he will not get unstable animation.
 				if(healthBar.death ==false)
 				{
-					anim
-			[
-						"unstable"].layer =2;
-					GetComponent<Animation>()
-			.
-			Play("unstable");
+					anim["unstable"].layer =2;
+					GetComponent<Animation>().Play("unstable");
 					Invoke ("StopOtherAnimations",1);
 				}
 			}
@@ -877,23 +853,15 @@ public class BikeController : MonoBehaviour
 				// The int Random.Range excludes the upper bound, so the index is 0 to 2 for the
 				// three stunt names.
 				stuntNo = Random.Range(0,Stunt.Length);////0,1,2
-				anim
-		[
-					Stunt[stuntNo]].layer =2;
-				anim
-		[
-					Stunt[stuntNo]].speed = 1.5f;
+				anim[Stunt[stuntNo]].layer =2;
+				anim[Stunt[stuntNo]].speed = 1.5f;
 				if(Stunt[stuntNo] == "stunt 1")
 				{
-					GetComponent<Animation>()
-		.
-		Play("stunt 4");
+					GetComponent<Animation>().Play("stunt 4");
 				}
 				else
 				{
-					GetComponent<Animation> ()
-			.
-			Play (Stunt [stuntNo]);
+					GetComponent<Animation> ().Play (Stunt [stuntNo]);
 				}
 				Invoke ("StopOtherAnimations",1);//Stop animation after 1sec.
 				Destroy(col.gameObject);
@@ -970,12 +938,8 @@ public class BikeController : MonoBehaviour
 			// seconds at this scale.
 			Time.timeScale = 0.5f;
 			//bike motion is started...
-			anim
-	[
-				"stunt 3"].speed = 2.5f;
-			GetComponent<Animation>()
-	.
-	Play("stunt 3");
+			anim["stunt 3"].speed = 2.5f;
+			GetComponent<Animation>().Play("stunt 3");
 			Invoke ("Cam",1.0f);
 		}
 	}
@@ -1179,12 +1143,8 @@ public class BikeController : MonoBehaviour
 			wheelF.brakeTorque = Mathf.Infinity;
 			wheelR.brakeTorque = Mathf.Infinity;
 			otherAnim = true;
-			anim
-	[
-				"rear_wheel_to_stop"].speed = 2;
-			GetComponent<Animation>()
-	.
-	Play("rear_wheel_to_stop");
+			anim["rear_wheel_to_stop"].speed = 2;
+			GetComponent<Animation>().Play("rear_wheel_to_stop");
 			//cancel invoke..
 			CancelInvoke ("Timer");
 			//button mission faile...
