@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Drives one traffic car forward and steers it between three lanes, signalling with its indicators
-/// while the player is within flayerShowDistance.
+/// while the player is within playerShowDistance.
 /// </summary>
 public class CarAIScript : MonoBehaviour {
 
@@ -27,7 +27,7 @@ public class CarAIScript : MonoBehaviour {
     /// mid-change.
     /// </summary>
     private bool clearWay = true;//CarAI has a way to move
-    private int flayerShowDistance = 60;
+    private int playerShowDistance = 60;
     private bool isMoveable = true;
 
     /// <summary>
@@ -121,9 +121,9 @@ public class CarAIScript : MonoBehaviour {
                                 isMoveable = true;
 
                                 // Indicators only light when the player object exists and is
-                                // closer than flayerShowDistance; Find runs twice per check.
+                                // closer than playerShowDistance; Find runs twice per check.
                                 if (GameObject.Find("FemaleSkaterWithBoardCustom")) {
-                                    if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance) {
+                                    if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < playerShowDistance) {
                                         if (leftIndigator) {
                                             leftIndigator.SetActive(true);
                                         }
@@ -142,7 +142,7 @@ public class CarAIScript : MonoBehaviour {
                             clearWay = false;
 
                             if (GameObject.Find("FemaleSkaterWithBoardCustom")) {
-                                if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance) {
+                                if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < playerShowDistance) {
                                     if (rightIndigator) {
                                         rightIndigator.SetActive(true);
                                     }
@@ -170,7 +170,7 @@ public class CarAIScript : MonoBehaviour {
                                 clearWay = false;
 
                                 if (GameObject.Find("FemaleSkaterWithBoardCustom")) {
-                                    if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance) {
+                                    if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < playerShowDistance) {
                                         if (rightIndigator) {
                                             rightIndigator.SetActive(true);
                                         }
@@ -187,7 +187,7 @@ public class CarAIScript : MonoBehaviour {
                             clearWay = false;
 
                             if (GameObject.Find("FemaleSkaterWithBoardCustom")) {
-                                if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance) {
+                                if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < playerShowDistance) {
                                     if (leftIndigator) {
                                         leftIndigator.SetActive(true);
                                     }
@@ -217,7 +217,7 @@ public class CarAIScript : MonoBehaviour {
                         isMoveable = true;
 
                         if (GameObject.Find("FemaleSkaterWithBoardCustom")) {
-                            if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance) {
+                            if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < playerShowDistance) {
                                 if (rightIndigator) {
                                     rightIndigator.SetActive(true);
                                 }
@@ -245,7 +245,7 @@ public class CarAIScript : MonoBehaviour {
                         isMoveable = true;
 
                         if (GameObject.Find("FemaleSkaterWithBoardCustom")) {
-                            if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance) {
+                            if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < playerShowDistance) {
                                 if (leftIndigator) {
                                     leftIndigator.SetActive(true);
                                 }
@@ -280,7 +280,7 @@ public class CarAIScript : MonoBehaviour {
                             clearWay = false;
 
                             if (GameObject.Find("FemaleSkaterWithBoardCustom")) {
-                                if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance) {
+                                if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < playerShowDistance) {
                                     if (leftIndigator) {
                                         leftIndigator.SetActive(true);
                                     }
@@ -299,7 +299,7 @@ public class CarAIScript : MonoBehaviour {
                         clearWay = false;
 
                         if (GameObject.Find("FemaleSkaterWithBoardCustom")) {
-                            if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance) {
+                            if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < playerShowDistance) {
                                 if (rightIndigator) {
                                     rightIndigator.SetActive(true);
                                 }
@@ -325,7 +325,7 @@ public class CarAIScript : MonoBehaviour {
                             clearWay = false;
 
                             if (GameObject.Find("FemaleSkaterWithBoardCustom")) {
-                                if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance) {
+                                if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < playerShowDistance) {
                                     if (rightIndigator) {
                                         rightIndigator.SetActive(true);
                                     }
@@ -342,7 +342,7 @@ public class CarAIScript : MonoBehaviour {
                         clearWay = false;
 
                         if (GameObject.Find("FemaleSkaterWithBoardCustom")) {
-                            if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance) {
+                            if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < playerShowDistance) {
                                 if (leftIndigator) {
                                     leftIndigator.SetActive(true);
                                 }
@@ -368,7 +368,7 @@ public class CarAIScript : MonoBehaviour {
                     speedDivider = UnityEngine.Random.Range(2, 3);
 
                     if (GameObject.Find("FemaleSkaterWithBoardCustom")) {
-                        if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance) {
+                        if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < playerShowDistance) {
                             if (rightIndigator) {
                                 rightIndigator.SetActive(true);
                             }
@@ -393,7 +393,7 @@ public class CarAIScript : MonoBehaviour {
                     speedDivider = UnityEngine.Random.Range(2, 3);
 
                     if (GameObject.Find("FemaleSkaterWithBoardCustom")) {
-                        if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < flayerShowDistance) {
+                        if (Vector3.Distance(GameObject.Find("FemaleSkaterWithBoardCustom").transform.position, transform.position) < playerShowDistance) {
                             if (leftIndigator) {
                                 leftIndigator.SetActive(true);
                             }
