@@ -16,7 +16,7 @@ public class CoinCollection : MonoBehaviour
 		print ("222222222222");
 		print (coins);
 
-		if(other.gameObject.tag.ToString() == "coin")
+		if(other.gameObject.tag == "coin")
 		{
 			// The best count is read before incrementing and raised only when beaten: best 5,
 			// coins reaching 6 saves 6.
@@ -27,10 +27,9 @@ public class CoinCollection : MonoBehaviour
 			CoinsText.text ="COINS: " + coins.ToString();
 			// Holds this run's count, overwritten on every pickup.
 			PlayerPrefs.SetInt("Coins", coins);
-			int newMaxCoins = coins;
-			if(newMaxCoins > currentMaxCoins)
+			if(coins > currentMaxCoins)
 			{
-				PlayerPrefs.SetInt("MaxCoins", newMaxCoins);
+				PlayerPrefs.SetInt("MaxCoins", coins);
 			}
 		}
 	}
