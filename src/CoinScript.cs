@@ -78,7 +78,6 @@ public class CoinScript : MonoBehaviour
 		// every frame.
 		if(RefillingObj.GetComponent<Image>().fillAmount <= 0.08f)
 		{
-			redColor = RefillingObj.GetComponent<Image>().color;
 			// Color takes 0-1 components, so 255 is clamped on use and still reads as pure red.
 			redColor = new Color(255f,0f,0f);
 			RefillingObj.GetComponent<Image>().color = redColor;
@@ -87,7 +86,6 @@ public class CoinScript : MonoBehaviour
 		}
 		else
 		{
-			redColor = RefillingObj.GetComponent<Image>().color;
 			redColor = new Color(255f,255f,255f);
 			RefillingObj.GetComponent<Image>().color = redColor;
 			FuelSound.SetActive(false);
