@@ -12,9 +12,8 @@ public class Ramp : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		Vector3 temp=transform.position;
 		// Removes the ramp once it is more than 15 units behind the player along z.
-		if(temp.z-GameObject.FindWithTag("Player").transform.position.z<-15)
+		if(transform.position.z-GameObject.FindWithTag("Player").transform.position.z<-15)
 			Destroy(this.gameObject);
 	}
 }
